@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class Scr_EnterGraphicCanB : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+		
+	}
+
+	public void DestroyEnter()
+	{
+		Destroy (gameObject);
+	}
+
+	public void Sound()
+	{
+		// Needs an AudioSource on this same object, else this throws.
+		AudioSource auS = GetComponent<AudioSource>();
+		auS.Play ();
+	}
+
+
+}
