@@ -33,6 +33,12 @@ public class Scr_RecordCount : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        //finish
+        if (records > 50)
+        {
+            // Clamps the count before it is shown, so extra pickups never exceed 50.
+            records = 50;
+        }
         text.text = string.Empty + records;
 
         // If the pause point has not been reached when the count hits 5, the resume waits in this
@@ -156,12 +162,6 @@ public class Scr_RecordCount : MonoBehaviour
             text.color = Color.yellow;
             dialogue.SendMessage("Conclusion");
             
-        }
-        //finish
-        if (records > 50)
-        {
-            // Clamps the count so extra pickups never exceed 50.
-            records = 50;
         }
         
     }
