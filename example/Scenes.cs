@@ -158,7 +158,7 @@ public static class Scenes
         // The ray looks along the rider's forward from a fixed point; Safety lies to its left.
         Scr_RayFront ray = Make("RayFront", 0, 50, 0).AddComponent<Scr_RayFront>();
         (ray.here, ray.there, ray.test) = (Make("Nose", 0, 0, 1, parent: rider), rider, Prefab("test"));
-        Solid(Make("Safety", -6, 50, 0, "Safety"), false, 1.5f);
+        Solid(Make("Safety", -8.5f, 50, 0, "Safety"), false, 1.5f);
 
         GameObject dome = Make("Dome", 0, 60, 0);
         dome.AddComponent<MeshFilter>().mesh = new Mesh { triangles = new[] { 0, 1, 2, 0, 2, 3 } };

@@ -35,6 +35,11 @@ static class Play
 
     public static int Count(string text, string line) => text.Split('\n').Count(l => l.EndsWith(" " + line));
 
+    // The names of the objects spawned whose names start so, in order.
+    public static string[] Spawned(string text, string start) =>
+        text.Split('\n').Select(l => l.Split(' ')).Where(w => w.Length == 3 && w[1] == "spawn" && w[2].StartsWith(start))
+            .Select(w => w[2]).ToArray();
+
     // The game time of the first logged line that ends so.
     public static float At(string text, string line) =>
         float.Parse(text.Split('\n').First(l => l.EndsWith(" " + line)).Split(' ')[0], CultureInfo.InvariantCulture);

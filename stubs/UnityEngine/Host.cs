@@ -44,8 +44,17 @@ namespace UnityEngine
 
         public static void Register(string sceneName, Action build) => builders[sceneName] = build;
 
-        // Removes every scene object and builds the named scene; a fresh start for the host.
+        // The host's start: the clock at 0, no keys held, and the named scene.
         public static void Load(string sceneName)
+        {
+            frame = 0;
+            quit = false;
+            Input.Next(new string[0]);
+            Build(sceneName);
+        }
+
+        // Removes every scene object and builds the named scene.
+        static void Build(string sceneName)
         {
             foreach (GameObject o in objects)
                 o.destroyed = true;
@@ -54,8 +63,6 @@ namespace UnityEngine
             routines.Clear();
             contacts.Clear();
             loading = null;
-            quit = false;
-            Input.Next(new string[0]);
             scene = sceneName;
             Log($"load {sceneName}");
             builders[sceneName]();
@@ -107,7 +114,7 @@ namespace UnityEngine
                     c.gameObject.components.Remove(c);
             doomed.Clear();
             if (loading != null)
-                Load(loading);
+                Build(loading);
             frame++;
         }
 
