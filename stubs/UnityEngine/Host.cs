@@ -241,6 +241,14 @@ namespace UnityEngine
                 Call(b, method, arg);
         }
 
+        // Sets the field, and logs the line when that changes it.
+        internal static void Set<T>(ref T field, T value, FormattableString line)
+        {
+            if (!EqualityComparer<T>.Default.Equals(field, value))
+                Log(line);
+            field = value;
+        }
+
         internal static void Log(FormattableString line) =>
             log?.WriteLine(Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " " + line.ToString(CultureInfo.InvariantCulture));
     }
@@ -309,9 +317,7 @@ namespace UnityEngine
         public static void SetQualityLevel(int index)
         {
             int next = Math.Clamp(index, 0, names.Length - 1);
-            if (next != level)
-                Host.Log($"quality {names[next]}");
-            level = next;
+            Host.Set(ref level, next, $"quality {names[next]}");
         }
 
         public static void IncreaseLevel() => SetQualityLevel(level + 1);

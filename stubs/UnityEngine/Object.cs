@@ -73,12 +73,7 @@ namespace UnityEngine
         public bool active
         {
             get => activeSelf;
-            set
-            {
-                if (activeSelf != value)
-                    Host.Log($"{(value ? "show" : "hide")} {name}");
-                activeSelf = value;
-            }
+            set => Host.Set(ref activeSelf, value, $"{(value ? "show" : "hide")} {name}");
         }
 
         // In the scene: not removed, and not part of a prefab.
@@ -136,12 +131,7 @@ namespace UnityEngine
         public bool enabled
         {
             get => on;
-            set
-            {
-                if (on != value)
-                    Host.Log($"{(value ? "enable" : "disable")} {gameObject.name} {GetType().Name}");
-                on = value;
-            }
+            set => Host.Set(ref on, value, $"{(value ? "enable" : "disable")} {gameObject.name} {GetType().Name}");
         }
     }
 

@@ -33,29 +33,19 @@ namespace UnityEngine
 
     public abstract class TextBase : Behaviour
     {
-        string value = "";
+        string words = "";
         Color tint = Color.white;
 
         public string text
         {
-            get => value;
-            set
-            {
-                if (this.value != value)
-                    Host.Log($"text {gameObject.name}: {value}");
-                this.value = value;
-            }
+            get => words;
+            set => Host.Set(ref words, value, $"text {gameObject.name}: {value}");
         }
 
         public Color color
         {
             get => tint;
-            set
-            {
-                if (!tint.Equals(value))
-                    Host.Log($"color {gameObject.name}: {value}");
-                tint = value;
-            }
+            set => Host.Set(ref tint, value, $"color {gameObject.name}: {value}");
         }
     }
 
@@ -90,23 +80,13 @@ namespace UnityEngine
         public float startWidth
         {
             get => width;
-            set
-            {
-                if (width != value)
-                    Host.Log($"trail {gameObject.name} startWidth {value}");
-                width = value;
-            }
+            set => Host.Set(ref width, value, $"trail {gameObject.name} startWidth {value}");
         }
 
         public float time
         {
             get => seconds;
-            set
-            {
-                if (seconds != value)
-                    Host.Log($"trail {gameObject.name} time {value}");
-                seconds = value;
-            }
+            set => Host.Set(ref seconds, value, $"trail {gameObject.name} time {value}");
         }
     }
 }
