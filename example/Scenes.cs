@@ -21,8 +21,6 @@ public static class Scenes
         return go;
     }
 
-    static GameObject Prefab(string name) => Host.Prefab(name);
-
     static GameObject Solid(GameObject go, bool trigger = false, float radius = 0.5f)
     {
         Collider collider = go.AddComponent<Collider>();
@@ -50,7 +48,7 @@ public static class Scenes
         camera.AddComponent<Animator>();
         Scr_IntroTitleCamera intro = camera.AddComponent<Scr_IntroTitleCamera>();
         intro.titlecontrol = control.gameObject;
-        intro.auselect = Prefab("auselect");
+        intro.auselect = Host.Prefab("auselect");
     }
 
     static void WorldTour()
@@ -102,20 +100,20 @@ public static class Scenes
         camera.AddComponent<Animator>();
         Scr_LookatTargetWT look = camera.AddComponent<Scr_LookatTargetWT>();
         look.player = rider;
-        look.zoomau = Prefab("zoomau");
+        look.zoomau = Host.Prefab("zoomau");
 
         Scr_MainTJCScript tjc = rider.AddComponent<Scr_MainTJCScript>();
         (tjc.planLA, tjc.planNYC, tjc.planNRK, tjc.planOAK) = (planets[0], planets[1], planets[2], planets[3]);
         (tjc.colz1, tjc.colz2, tjc.colz3, tjc.colz4) = (colz1, Part("colz2", 0.2f), Part("colz3", 0.4f), Part("colz4", 0.6f));
         (tjc.colz5, tjc.colz6, tjc.head, tjc.chest) = (Part("colz5", 0.8f), Part("colz6", 1), Part("head", 1.8f), Part("chest", 1.4f));
         (tjc.maincam, tjc.bailgraphic, tjc.teleflash, tjc.aucontrol, tjc.audiosource) = (camera, camera, teleflash, music, rolling);
-        (tjc.auollie, tjc.auland, tjc.aucrash, tjc.aulaunch) = (Prefab("auollie"), Prefab("auland"), Prefab("aucrash"), Prefab("aulaunch"));
-        (tjc.auspecial, tjc.auguitar, tjc.auturn, tjc.auwater) = (Prefab("auspecial"), Prefab("auguitar"), Prefab("auturn"), Prefab("auwater"));
-        (tjc.auflow, tjc.splashfx) = (Prefab("auflow"), Prefab("splashfx"));
+        (tjc.auollie, tjc.auland, tjc.aucrash, tjc.aulaunch) = (Host.Prefab("auollie"), Host.Prefab("auland"), Host.Prefab("aucrash"), Host.Prefab("aulaunch"));
+        (tjc.auspecial, tjc.auguitar, tjc.auturn, tjc.auwater) = (Host.Prefab("auspecial"), Host.Prefab("auguitar"), Host.Prefab("auturn"), Host.Prefab("auwater"));
+        (tjc.auflow, tjc.splashfx) = (Host.Prefab("auflow"), Host.Prefab("splashfx"));
         tjc.splashfx.AddComponent<Scr_SplashFX>();
-        (tjc.aubail1, tjc.aubail2, tjc.aubail3) = (Prefab("aubail1"), Prefab("aubail2"), Prefab("aubail3"));
-        (tjc.aulaunch1, tjc.aulaunch2) = (Prefab("aulaunch1"), Prefab("aulaunch2"));
-        (tjc.auland1, tjc.auland2, tjc.auland3) = (Prefab("auland1"), Prefab("auland2"), Prefab("auland3"));
+        (tjc.aubail1, tjc.aubail2, tjc.aubail3) = (Host.Prefab("aubail1"), Host.Prefab("aubail2"), Host.Prefab("aubail3"));
+        (tjc.aulaunch1, tjc.aulaunch2) = (Host.Prefab("aulaunch1"), Host.Prefab("aulaunch2"));
+        (tjc.auland1, tjc.auland2, tjc.auland3) = (Host.Prefab("auland1"), Host.Prefab("auland2"), Host.Prefab("auland3"));
 
         GameObject trail = Make("Trail", parent: rider);
         trail.AddComponent<Scr_Trail2K>().trail = trail.AddComponent<TrailRenderer>();
@@ -131,14 +129,14 @@ public static class Scenes
         endtran.active = false;
         Scr_WorldTourDialogue talk = dialogue.AddComponent<Scr_WorldTourDialogue>();
         (talk.interview, talk.othericons, talk.records) = (Sound(dialogue, "Interview", 180), icons, counter);
-        (talk.endtran, talk.au) = (endtran, Prefab("pausesound"));
+        (talk.endtran, talk.au) = (endtran, Host.Prefab("pausesound"));
         Scr_RecordCount count = counter.AddComponent<Scr_RecordCount>();
-        (count.dialogue, count.au) = (dialogue, Prefab("milestonesound"));
+        (count.dialogue, count.au) = (dialogue, Host.Prefab("milestonesound"));
         Scr_OtherIcons other = icons.AddComponent<Scr_OtherIcons>();
         (other.other1, other.other2) = (Make("Icon1", parent: icons), Make("Icon2", parent: icons));
         (other.other3, other.other4, other.dialogue) = (Make("Icon3", parent: icons), Make("Icon4", parent: icons), dialogue);
 
-        GameObject recordfx = Prefab("recordfx"), recordsound = Prefab("recordsound");
+        GameObject recordfx = Host.Prefab("recordfx"), recordsound = Host.Prefab("recordsound");
         for (int i = 0; i < 55; i++)
         {
             Scr_Record record = Solid(Make("Record", i, 10, 20), true).AddComponent<Scr_Record>();
@@ -146,7 +144,7 @@ public static class Scenes
         }
 
         Scr_CloudMachine clouds = Make("CloudMachine", 0, 30, 0).AddComponent<Scr_CloudMachine>();
-        (clouds.spawn1, clouds.spawn2) = (Prefab("Cloud1"), Prefab("Cloud2"));
+        (clouds.spawn1, clouds.spawn2) = (Host.Prefab("Cloud1"), Host.Prefab("Cloud2"));
         clouds.spawn1.AddComponent<Scr_CloudWaitDestroy>();
         clouds.spawn2.AddComponent<Scr_CloudWaitDestroy>();
 
@@ -157,7 +155,7 @@ public static class Scenes
 
         // The ray looks along the rider's forward from a fixed point; Safety lies to its left.
         Scr_RayFront ray = Make("RayFront", 0, 50, 0).AddComponent<Scr_RayFront>();
-        (ray.here, ray.there, ray.test) = (Make("Nose", 0, 0, 1, parent: rider), rider, Prefab("test"));
+        (ray.here, ray.there, ray.test) = (Make("Nose", 0, 0, 1, parent: rider), rider, Host.Prefab("test"));
         Solid(Make("Safety", -8.5f, 50, 0, "Safety"), false, 1.5f);
 
         GameObject dome = Make("Dome", 0, 60, 0);
@@ -178,6 +176,6 @@ public static class Scenes
 
     static void Credits()
     {
-        Make("Credits").AddComponent<Scr_Credits>().benendvo = Prefab("benendvo");
+        Make("Credits").AddComponent<Scr_Credits>().benendvo = Host.Prefab("benendvo");
     }
 }

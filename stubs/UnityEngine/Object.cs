@@ -23,8 +23,8 @@ namespace UnityEngine
             clone.transform.rotation = rotation;
             foreach (var pair in copies.Where(p => p.Key is Component && !(p.Key is Transform)))
                 for (Type type = pair.Key.GetType(); type != typeof(Component); type = type.BaseType)
-                    foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (type != typeof(MonoBehaviour))
+                    if (type != typeof(MonoBehaviour))
+                        foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         {
                             object value = field.GetValue(pair.Key);
                             field.SetValue(pair.Value, value is Object o && copies.TryGetValue(o, out Object copy) ? copy : value);
