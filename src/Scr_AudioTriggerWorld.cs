@@ -28,8 +28,8 @@ public class Scr_AudioTriggerWorld : MonoBehaviour
     void OnTriggerExit(Collider other)
     {
         setaudio = true;
-        // Each exit starts another timer, so overlapping timers can clear `setaudio` earlier than
-        // the latest exit plus `seconds`.
+        // Only the latest exit's timer runs, so `setaudio` clears `seconds` after the last exit.
+        StopAllCoroutines();
         StartCoroutine(Reset());
     }
 

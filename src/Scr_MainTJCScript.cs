@@ -244,25 +244,25 @@ public class Scr_MainTJCScript : MonoBehaviour
 				}
 			}
 			// Because && binds tighter than ||, this relaxes the lean whenever the rider is
-			// airborne, even while pivoting. Each axis steps one degree toward zero.
+			// airborne, even while pivoting. Each axis steps one degree toward zero and stops there.
 			if (pivotL == false && pivotR == false && forwardmotion < 7.5 || jumpbool == false) {
 				if (OSX >= 0f) {
-					OSX = OSX - 1f;
+					OSX = Mathf.Max (OSX - 1f, 0f);
 				}
 				if (OSY >= 0f) {
-					OSY = OSY - 1f;
+					OSY = Mathf.Max (OSY - 1f, 0f);
 				}
 				if (OSZ >= 0f) {
-					OSZ = OSZ - 1f;
+					OSZ = Mathf.Max (OSZ - 1f, 0f);
 				}
 				if (OSX <= 0f) {
-					OSX = OSX + 1f;
+					OSX = Mathf.Min (OSX + 1f, 0f);
 				}
 				if (OSY <= 0f) {
-					OSY = OSY + 1f;
+					OSY = Mathf.Min (OSY + 1f, 0f);
 				}
 				if (OSZ <= 0f) {
-					OSZ = OSZ + 1f;
+					OSZ = Mathf.Min (OSZ + 1f, 0f);
 				}
 			}
 		}
@@ -467,7 +467,7 @@ public class Scr_MainTJCScript : MonoBehaviour
 			{
 				ContactPoint contact2 = col.contacts[0];
 				transform.rotation = Quaternion.Euler (hit.point) * transform.rotation;
-				normaladjust = hit.point;
+				normaladjust = contact.normal;
 
 				if (bail == false) {
 					rigid.constraints = RigidbodyConstraints.FreezeRotationY;
@@ -480,7 +480,7 @@ public class Scr_MainTJCScript : MonoBehaviour
 				AudioSource audioSource = GetComponent<AudioSource>();
 				audioSource.Play ();
 			}
-			if (Input.GetKeyUp ("up") && bail == false && audiosource.isPlaying == true) {
+			if (!Input.GetKey ("up") && bail == false && audiosource.isPlaying == true) {
 				AudioSource audioSource = GetComponent<AudioSource>();
 				audioSource.Pause ();
 			}

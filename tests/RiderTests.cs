@@ -8,12 +8,12 @@ public class RiderTests
     static Transform Rider => Host.Find("Rider").transform;
     static Animator Anim => Get<Animator>("Rider");
 
-    // Distance moved along z in one more frame with these keys held.
+    // Distance ridden forward, besides the body's own drift, in one more frame with these keys held.
     static float Step(string keys = "")
     {
-        float z = Rider.position.z;
+        Vector3 from = Rider.position, forward = Rider.forward;
         Run(keys);
-        return Rider.position.z - z;
+        return Vector3.Dot(Rider.position - from - Get<Rigidbody>("Rider").velocity * 0.02f, forward);
     }
 
     [Fact]
@@ -25,6 +25,9 @@ public class RiderTests
         Assert.Equal(1, Anim.GetFloat("par_push"));
         Assert.Contains("play Rolling", log);
         Assert.InRange(Step("up") + Step("up") + Step("up") + Step("up"), 4 * 7.45f * 0.02f, 4 * 7.54f * 0.02f);
+        // The rider stands on the floor's contact normal, so riding carries it round the floor.
+        Assert.Equal(0, (Rider.up - Rider.position.normalized).magnitude, 3);
+        Assert.True(Rider.position.z < 0);
 
         Assert.Contains("pause Rolling", Run(""));
         Assert.Equal(0.05f * 0.02f, Step() - Step(), 4);

@@ -186,6 +186,8 @@ namespace UnityEngine
             return new Coroutine();
         }
 
+        internal static void Stop(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
+
         static void Resume(Routine r)
         {
             routines.Remove(r);

@@ -126,6 +126,12 @@ namespace UnityEngine
         }
     }
 
+    public static class Mathf
+    {
+        public static float Max(float a, float b) => Math.Max(a, b);
+        public static float Min(float a, float b) => Math.Min(a, b);
+    }
+
     public struct Color
     {
         public float r, g, b, a;

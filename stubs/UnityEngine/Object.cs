@@ -146,6 +146,7 @@ namespace UnityEngine
         }
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.Start(this, routine);
+        public void StopAllCoroutines() => Host.Stop(this);
     }
 
     public sealed class Coroutine
