@@ -10,16 +10,14 @@ public class Scr_AudioAreaWorld : MonoBehaviour
 	private void OnTriggerEnter(Collider other)
 	{
 		if (audiosource.isPlaying == false) {
-			AudioSource audioSource = GetComponent<AudioSource>();
 			// Play(0) restarts from the top rather than resuming where Pause left off.
-			audioSource.Play (0);
+			GetComponent<AudioSource>().Play (0);
 		}
 	}
 	private void OnTriggerExit(Collider other)
 	{
 		if (audiosource.isPlaying == true) {
-			AudioSource audioSource = GetComponent<AudioSource>();
-			audioSource.Pause ();
+			GetComponent<AudioSource>().Pause ();
 		}
 	}
 }

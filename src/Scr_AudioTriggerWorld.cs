@@ -20,8 +20,7 @@ public class Scr_AudioTriggerWorld : MonoBehaviour
         // this object's own source.
         if (!audiosource.isPlaying && setaudio == false)
        {
-            AudioSource thisaudio = GetComponent<AudioSource>();
-            thisaudio.Play();
+            GetComponent<AudioSource>().Play();
        }
     }
 

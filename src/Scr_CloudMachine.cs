@@ -15,8 +15,8 @@ public class Scr_CloudMachine : MonoBehaviour
 	IEnumerator Spawn ()
 	{
 		yield return new WaitForSeconds (1.75f);
-		GameObject cloud1 = Instantiate (spawn1, transform.position, transform.rotation) as GameObject;
-		GameObject cloud2 = Instantiate (spawn2, transform.position, transform.rotation) as GameObject;
+		Instantiate (spawn1, transform.position, transform.rotation);
+		Instantiate (spawn2, transform.position, transform.rotation);
 
 		// Restarts itself, so a cloud pair spawns every 1.75 seconds while this object stays
 		// active.

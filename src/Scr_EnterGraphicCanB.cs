@@ -16,8 +16,7 @@ public class Scr_EnterGraphicCanB : MonoBehaviour
 	public void Sound()
 	{
 		// Needs an AudioSource on this same object, else this throws.
-		AudioSource auS = GetComponent<AudioSource>();
-		auS.Play ();
+		GetComponent<AudioSource>().Play ();
 	}
 
 

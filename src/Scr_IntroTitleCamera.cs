@@ -26,7 +26,7 @@ public class Scr_IntroTitleCamera : MonoBehaviour
 			ilock = true;
 			Title = Title + 1;
 
-			GameObject audioselects = Instantiate (auselect, transform.position, transform.rotation) as GameObject;
+			Instantiate (auselect, transform.position, transform.rotation);
 
 
 		}

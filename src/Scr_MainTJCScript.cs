@@ -142,7 +142,6 @@ public class Scr_MainTJCScript : MonoBehaviour
 		// Caps spin so the small torque nudges during ollies cannot tumble the rider.
 		rigid.maxAngularVelocity = 2f;
 
-		Rigidbody[] childRigidbodies = GetComponentsInChildren<Rigidbody>(false);
 		Collider[] colliders = GetComponentsInChildren<Collider>();
 
 		// Disables every child collider (the ragdoll set) and then re-enables only the riding
@@ -477,12 +476,10 @@ public class Scr_MainTJCScript : MonoBehaviour
 				}
 			}
 			if (Input.GetKey ("up") && bail == false && audiosource.isPlaying == false) {
-				AudioSource audioSource = GetComponent<AudioSource>();
-				audioSource.Play ();
+				GetComponent<AudioSource>().Play ();
 			}
 			if (!Input.GetKey ("up") && bail == false && audiosource.isPlaying == true) {
-				AudioSource audioSource = GetComponent<AudioSource>();
-				audioSource.Pause ();
+				GetComponent<AudioSource>().Pause ();
 			}
 		}
 		// Touching anything but Floor while airborne pulls the rider down harder; every other
@@ -566,8 +563,7 @@ public class Scr_MainTJCScript : MonoBehaviour
 			aucontrol.SendMessage ("Decrease");
 			canfall = true;
 			if (audiosource.isPlaying == true) {
-				AudioSource audioSource = GetComponent<AudioSource>();
-				audioSource.Pause ();
+				GetComponent<AudioSource>().Pause ();
 			}
 		}
 	}
@@ -700,7 +696,6 @@ public class Scr_MainTJCScript : MonoBehaviour
 			{
 				col.enabled = true;
 			}
-			Rigidbody[] childRigidbodies = GetComponentsInChildren<Rigidbody>(true);
 			forwardmotion = 0;
 			rigid.velocity = new Vector3(0, 0, 0);
 			if (rotL <= 0) {
@@ -820,7 +815,6 @@ public class Scr_MainTJCScript : MonoBehaviour
 			colz6.enabled = true;
 			head.enabled = true;
 			chest.enabled = true;
-			Rigidbody[] childRigidbodies = GetComponentsInChildren<Rigidbody>(false);
 		}
 	}
 

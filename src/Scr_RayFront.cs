@@ -23,7 +23,7 @@ public class Scr_RayFront : MonoBehaviour
 		{
 			if (hit.collider.gameObject.tag == "Safety")
 			{
-				GameObject toINstanc = Instantiate (test, hit.point, Quaternion.identity);
+				Instantiate (test, hit.point, Quaternion.identity);
 
 			}
 		}
