@@ -341,11 +341,11 @@ public class Scr_MainTJCScript : MonoBehaviour
 				par_fall = 1;
 				looping = false;
 			}
-			if (par_fall == 1 && Input.GetKeyDown ("space") && par_fall == 1) {
+			if (par_fall == 1 && Input.GetKeyDown ("space")) {
 				Instantiate (auflow, transform.position, transform.rotation);
 				
 			}
-			if (par_fall == 1 && Input.GetKey ("space") && par_fall == 1) {
+			if (par_fall == 1 && Input.GetKey ("space")) {
 				planetgrav = 35f;
 			}
 		}
@@ -380,7 +380,7 @@ public class Scr_MainTJCScript : MonoBehaviour
 		}
 
 		if (par_coast <= 0.5f && par_push <= 0.55f) {
-			rigid.MovePosition (transform.position + transform.forward * Time.deltaTime * 0);
+			rigid.MovePosition (transform.position);
 			rotL = 150f;
 			rotR = 150f;
 		}
@@ -447,7 +447,7 @@ public class Scr_MainTJCScript : MonoBehaviour
 	void OnCollisionStay(Collision col)
 	{
 		// Any Floor contact refreshes grounded state every physics step while touching.
-		if(col.gameObject.tag == "Floor" && col.gameObject.tag != "Obstacle2")
+		if(col.gameObject.tag == "Floor")
 		{
 			canfall = false;
 
@@ -559,7 +559,7 @@ public class Scr_MainTJCScript : MonoBehaviour
 			rigid.constraints = RigidbodyConstraints.FreezeRotationZ;
 			jumpbool = false;
 		}
-		if(col.gameObject.tag == "Floor" && col.gameObject.tag != "Obstacle2") {
+		if(col.gameObject.tag == "Floor") {
 			aucontrol.SendMessage ("Decrease");
 			canfall = true;
 			if (audiosource.isPlaying == true) {
@@ -667,7 +667,7 @@ public class Scr_MainTJCScript : MonoBehaviour
 		// Uses the index rolled on the previous call, so the first jump always goes to element 0;
 		// the new random index is used next time.
 		officialPoint = spawnPoints[index];
-		index = UnityEngine.Random.Range(0, spawnPoints.Length);
+		index = Random.Range(0, spawnPoints.Length);
 		transform.position = officialPoint.transform.position;
 		transform.rotation = officialPoint.transform.rotation;
 	}
@@ -797,8 +797,8 @@ public class Scr_MainTJCScript : MonoBehaviour
 			anim.enabled = true;
 			BroadcastMessage ("Reanimate");
 			officialPoint = spawnPoints[index];
-			index = UnityEngine.Random.Range(0, spawnPoints.Length);
-			this.transform.position = officialPoint.transform.position;
+			index = Random.Range(0, spawnPoints.Length);
+			transform.position = officialPoint.transform.position;
 			transform.rotation = officialPoint.transform.rotation;
 
 			aucontrol.SendMessage ("Increase2");
