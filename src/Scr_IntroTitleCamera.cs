@@ -6,7 +6,7 @@ public class Scr_IntroTitleCamera : MonoBehaviour
 	private float Title;
 	public GameObject titlecontrol;
 	private bool ilock; 
-	private bool finllocke;
+	private bool finallock;
 	public GameObject auselect;
 
 	// Use this for initialization
@@ -21,7 +21,7 @@ public class Scr_IntroTitleCamera : MonoBehaviour
 		anim.SetFloat ("Title",Title);
 
 		// Space adds one and locks until Increment adds another: 0→1→2, 2→3→4.
-		if (Input.GetKeyDown ("space") && !ilock && !finllocke) 
+		if (Input.GetKeyDown ("space") && !ilock && !finallock) 
 		{
 			ilock = true;
 			Title = Title + 1;
@@ -43,7 +43,7 @@ public class Scr_IntroTitleCamera : MonoBehaviour
 		// At 4 space stops working; only Increment or IncrementLast change Title further.
 		if (Title == 4)
 		{
-			finllocke = true;
+			finallock = true;
 		}
 
 		if(Title == 5)

@@ -10,7 +10,7 @@ public class Scr_LookatTargetWT : MonoBehaviour
 {
    
     public GameObject player;
-    bool canbail;
+    bool bailed;
     public float camtranFWRD = 6;
     public float camtranUP = 6;
     Vector3 offset;
@@ -18,7 +18,7 @@ public class Scr_LookatTargetWT : MonoBehaviour
     public Animator anim;
     bool zoom;
     bool zoomwait;
-    bool lookatt = true;
+    bool lookat = true;
     public GameObject zoomau;
     Quaternion newrotation2;
     public Vector3 newoffset;
@@ -39,7 +39,7 @@ public class Scr_LookatTargetWT : MonoBehaviour
         // next FixedUpdate.
         anim.SetBool("zoom", zoom);
 
-        if (canbail == false && lookatt == true)
+        if (bailed == false && lookat == true)
         {
                 // With the defaults of 6 and 6 the target is 6 units behind and 6 units above the
                 // player, in the player's own axes.
@@ -66,12 +66,12 @@ public class Scr_LookatTargetWT : MonoBehaviour
     public void Bail()
     {
         // While bailed, the camera stops following until Reanimate is called.
-        canbail = true;
+        bailed = true;
     }
 
     public void Reanimate()
     {
-        canbail = false;
+        bailed = false;
     }
 
     IEnumerator Wait()

@@ -330,9 +330,9 @@ public class Scr_MainTJCScript : MonoBehaviour
 				aucontrol.SendMessage ("Decrease");
 				rigid.angularDrag = .5f;
 				//Calculate terrain normal
-				var adjustVelocity = transform.position - planet.position;
+				var terrainnormal = transform.position - planet.position;
 				//Set rotation to normal
-				targetRotation = Quaternion.FromToRotation (transform.up, adjustVelocity) * transform.rotation;
+				targetRotation = Quaternion.FromToRotation (transform.up, terrainnormal) * transform.rotation;
 				transform.rotation = Quaternion.Lerp (transform.rotation, targetRotation, 3 * Time.deltaTime);
 				looping = false;
 			}

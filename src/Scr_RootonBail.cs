@@ -6,7 +6,7 @@ using UnityEngine;
 public class Scr_RootonBail : MonoBehaviour
 {
 	public Rigidbody rigid;
-	private bool canbail;
+	private bool bailed;
 	private float planetgrav = 14.5f;
 
 	void Start()
@@ -15,16 +15,16 @@ public class Scr_RootonBail : MonoBehaviour
 	}
 	void FixedUpdate()
 	{
-		if (canbail == true) {
+		if (bailed == true) {
 		}
 	}
 
 	public void Bail() {
-		canbail = true;
+		bailed = true;
 		// Each axis impulse falls in -54.5 to 54.5, so every bail tumbles differently.
 		rigid.AddTorque(new Vector3(Random.Range(-54.5f,54.5f),Random.Range(-54.5f,54.5f),Random.Range(-54.5f,54.5f)), ForceMode.Impulse);
 	}
 	public void Reanimate() {
-		canbail = false;
+		bailed = false;
 	}
 }
