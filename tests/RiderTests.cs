@@ -13,7 +13,7 @@ public class RiderTests
     {
         Vector3 from = Rider.position, forward = Rider.forward;
         Run(keys);
-        return Vector3.Dot(Rider.position - from - Get<Rigidbody>("Rider").velocity * 0.02f, forward);
+        return Vector3.Dot(Rider.position - from - Get<Rigidbody>("Rider").velocity * Time.deltaTime, forward);
     }
 
     [Fact]
